@@ -5,7 +5,7 @@ using System.IO;
 
 using Artech.Common.Collections;
 using Artech.Common.Helpers.Structure;
-using Artech.Common.Helpers.Templates.Generator;
+using static Artech.Common.Helpers.Templates.Generator;
 
 using Artech.Architecture.Common.Objects;
 using Artech.Architecture.Common.Services;

@@ -6,7 +6,7 @@ using Artech.Packages.Patterns.Custom;
 using Artech.Packages.Patterns.Objects;
 using Artech.Genexus.Common;
 using Artech.Genexus.Common.Objects;
-using Artech.Common.Helpers.Templates.Generator;
+using static Artech.Common.Helpers.Templates.Generator;
 using Artech.Packages.Patterns.Engine;
 using System.IO;
 using Artech.Genexus.Common.Parts;

@@ -8,7 +8,7 @@ using Artech.Architecture.Common.Objects;
 using Artech.Architecture.Common.Services;
 using Artech.Architecture.BL.Framework.Services;
 
-using Artech.Common.Helpers.Templates.Generator;
+using static Artech.Common.Helpers.Templates.Generator;
 using Artech.Common.Diagnostics;
 
 using Artech.Udm.Framework;
