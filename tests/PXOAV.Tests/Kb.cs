@@ -10,6 +10,9 @@ using Artech.Packages.Patterns.Objects;
 using SyriVia.Patterns.PXOAV;
 using Attribute = Artech.Genexus.Common.Objects.Attribute;
 
+// The plug-in keeps its configuration in static state, so tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PXOAV.Tests
 {
 	class Kb
