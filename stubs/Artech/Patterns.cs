@@ -244,6 +244,8 @@ namespace Artech.Packages.Patterns.Objects
 	public class PatternInstance : PatternBaseData
 	{
 		int m_Id;
+		KBObject m_KBObject;
+		PatternInstance m_Parent;
 
 		public PatternInstance(KBModel model, Guid patternId)
 			: base(model, InstanceSpecificationOf(patternId))
@@ -268,11 +270,30 @@ namespace Artech.Packages.Patterns.Objects
 		}
 
 		/// <summary>
-		/// The object the pattern was applied to.
+		/// The object the pattern was applied to; the instance lives in its module.
 		/// </summary>
-		public KBObject KBObject { get; set; }
+		public KBObject KBObject
+		{
+			get { return m_KBObject; }
+			set
+			{
+				m_KBObject = value;
+				Module = value.Module;
+			}
+		}
 
-		public PatternInstance Parent { get; set; }
+		/// <summary>
+		/// The instance this one hangs under; it lives in its module.
+		/// </summary>
+		public PatternInstance Parent
+		{
+			get { return m_Parent; }
+			set
+			{
+				m_Parent = value;
+				Module = value.Module;
+			}
+		}
 
 		public override void Save()
 		{
