@@ -24,6 +24,8 @@ namespace SyriVia.Patterns.PXOAV.Helpers
 		#region Public constructors and initialization
 		public ActionButton (string aName, string aEvent, string aCaption, string aGXObject, string callType, string target, string aTooltip, string condition, string errorMessage, string messageType, string customThemeClass, string previousCode, bool promptAction, XmlNode aNode, KBModel model) : base (aName, ActionType.Button, aNode, model)
 		{
+			m_Caption            = aCaption;
+			m_ThemeClass         = customThemeClass;
 			m_Description	     = m_Caption;
 			m_ErrorMessage       = errorMessage;
 			m_MessageType        = messageType;

@@ -30,7 +30,7 @@ namespace SyriVia.Patterns.PXOAV.Helpers
       public static string DefinitionAttributePrefix(PXOAVInstance element) {
          string attrPrefix = element.Definition.AttributesPrefix;
          if (attrPrefix == "<default>")
-            attrPrefix = element.Definition.ParentTransaction + element.Definition.AttributesPrefix;
+            attrPrefix = element.Definition.ParentTransaction.Name;
          return attrPrefix;
       }
       

@@ -34,12 +34,14 @@ namespace SyriVia.Patterns.PXTools.Helper
 		protected ActionType m_Type;
 		protected KBModel m_Model;
 
+		/// <summary>
+		/// The settings read from the node's attributes; the tooltip and event stay the name.
+		/// </summary>
 		public ActionGeneral(string name, ActionType type, XmlNode node, KBModel model)
 			: this(name, type, model)
 		{
 			m_Node = node;
 			m_Caption = Global.AttributeValue(node, "caption");
-			m_Tooltip = Global.AttributeValue(node, "tooltip");
 			m_Condition = Global.AttributeValue(node, "condition");
 			m_PreviousCode = Global.AttributeValue(node, "previousCode");
 			m_GxObject = Global.AttributeValue(node, "gxobject");
@@ -117,19 +119,27 @@ namespace SyriVia.Patterns.PXTools.Helper
 		}
 
 		/// <summary>
-		/// The condition code, followed, when the node asks for a security check on an object,
-		/// by code that runs disableCode unless the user is authorized.
+		/// The condition code, followed, when the node asks for a security check on an object
+		/// (checkSecurity "true", a gxobject that is not a variable), by code that runs disableCode
+		/// unless the user is authorized.
 		/// </summary>
 		public static string SecurityControl(XmlNode node, string condition, string disableCode, string enableCode, Evaluate evaluate)
 		{
 			string gxObject = Global.AttributeValue(node, "gxobject");
 			if (Global.AttributeValue(node, "checkSecurity") != "true" || gxObject == "" || gxObject.StartsWith("&"))
 				return condition;
-			return condition
-				+ "If udp(PIsAuthorized, '" + gxObject + "') = Boolean.False\r\n"
-				+ disableCode.Indent(1)
-				+ (disableCode.EndsWith("\n") ? "" : "\r\n")
+			return Line(condition)
+				+ "If udp(PIsAuthorized ,'" + gxObject + "') = Boolean.False\r\n"
+				+ Line(disableCode.Indent(1))
 				+ "EndIf\r\n";
+		}
+
+		/// <summary>
+		/// The code ending with a line break; empty code stays empty.
+		/// </summary>
+		static string Line(string code)
+		{
+			return code == "" || code.EndsWith("\n") ? code : code + "\r\n";
 		}
 	}
 

@@ -53,11 +53,15 @@ namespace SyriVia.Patterns.PXTools.Helper
 		}
 
 		/// <summary>
-		/// The name of the attribute, variable ("&amp;Name") or action the node stands for.
+		/// The name of the attribute or action the node stands for; a variable node's name always
+		/// starts with "&amp;", written or not.
 		/// </summary>
 		public static string NodeName(XmlNode node)
 		{
-			return AttributeValue(node, "name");
+			string name = AttributeValue(node, "name");
+			if (node != null && node.Name == "variable" && !name.StartsWith("&"))
+				name = "&" + name;
+			return name;
 		}
 
 		/// <summary>
