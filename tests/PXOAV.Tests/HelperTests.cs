@@ -25,8 +25,7 @@ namespace PXOAV.Tests
 		PXOAVInstance Instance(string name, params string[] keys)
 		{
 			m_Kb.Attribute("SystemObjectOAVAttributeOrder");
-			GlobalOAVConfig.FromXml(PXOAVSettings.Get(m_Kb.Model));
-			GlobalConfigGeneral.FromXml(PXOAVSettings.Get(m_Kb.Model).ToXmlDocument());
+			m_Kb.Configure();
 			return PXOAVInstance.FastLoad(m_Kb.Apply(m_Kb.Transaction(name, keys)));
 		}
 
@@ -222,13 +221,14 @@ namespace PXOAV.Tests
 			PXOAVSettings settings = PXOAVSettings.Get(m_Kb.Model);
 			settings.EditBoxLengths.Numeric = "10.2;8";
 			settings.SaveTo(PatternSettings.Get(m_Kb.Model, PXOAVPattern.Definition));
-			GlobalOAVConfig.FromXml(PXOAVSettings.Get(m_Kb.Model));
+			m_Kb.Configure();
 			Assert.Equal(6, NumericLengths.LengthDecimalAscending().Count);
 			NumericLengths.Reload();
 			NumericLength first = (NumericLength)NumericLengths.DecimalLengthAscending()[1];
 			Assert.Equal(new[] { 10, 2 }, new[] { first.Length, first.Decimal });
 			Assert.Equal("8;10_2", Suffixes(NumericLengths.LengthDecimalAscending()));
 		}
+
 		const string k_Actions = "<object><actions>"
 			+ "<action name=\"Enter\" />"
 			+ "<action name=\"Cancel\" caption=\"Leave\" buttonClass=\"Red\" />"
@@ -238,7 +238,7 @@ namespace PXOAV.Tests
 
 		/// <summary>
 		/// The model's settings with the standard actions' captions and button class, and the
-		/// border style, saved and read into GlobalConfigGeneral.
+		/// border style, saved and read into the configuration.
 		/// </summary>
 		ActionButtons Actions(string borderStyle)
 		{
@@ -249,7 +249,7 @@ namespace PXOAV.Tests
 			settings.StandardActions.Cancel.Caption = "Close";
 			settings.Form.BorderProgrammingStyle = borderStyle;
 			settings.SaveTo(PatternSettings.Get(m_Kb.Model, PXOAVPattern.Definition));
-			GlobalConfigGeneral.FromXml(PXOAVSettings.Get(m_Kb.Model).ToXmlDocument());
+			m_Kb.Configure();
 			return ActionButton.AllActions(Node(k_Actions), m_Kb.Model);
 		}
 

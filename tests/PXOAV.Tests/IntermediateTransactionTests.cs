@@ -5,8 +5,6 @@ using Artech.Genexus.Common;
 using Artech.Genexus.Common.Objects;
 using Artech.Packages.Patterns;
 using SyriVia.Patterns.PXOAV;
-using SyriVia.Patterns.PXOAV.Helpers;
-using SyriVia.Patterns.PXTools.Helper;
 using Xunit;
 
 namespace PXOAV.Tests
@@ -31,8 +29,7 @@ namespace PXOAV.Tests
 			Transaction customer = m_Kb.Transaction("Customer", "CustomerId");
 			m_Oav = PXOAVInstance.FastLoad(m_Kb.Apply(customer));
 			m_Oav.Definition = new DefinitionTransactionElement(customer) { AttributesPrefix = "Customer" };
-			GlobalOAVConfig.FromXml(PXOAVSettings.Get(m_Kb.Model));
-			GlobalConfigGeneral.FromXml(PXOAVSettings.Get(m_Kb.Model).ToXmlDocument());
+			m_Kb.Configure();
 
 			m_Intermediate = m_Kb.Transaction("CustomerOAVAttributes", "KeyOnForm", "KeyInEvents", "KeyInRules", "KeyUnused");
 			m_Intermediate.Rules.Source = UserRules;

@@ -8,6 +8,8 @@ using Artech.Genexus.Common.Parts;
 using Artech.Packages.Patterns.Definition;
 using Artech.Packages.Patterns.Objects;
 using SyriVia.Patterns.PXOAV;
+using SyriVia.Patterns.PXOAV.Helpers;
+using SyriVia.Patterns.PXTools.Helper;
 using Attribute = Artech.Genexus.Common.Objects.Attribute;
 
 // The plug-in keeps its configuration in static state, so tests run one at a time.
@@ -46,6 +48,16 @@ namespace PXOAV.Tests
 			foreach (string key in keys)
 				transaction.Structure.Root.PrimaryKey.Add(new TransactionAttribute(transaction.Structure, Attribute(key)));
 			return transaction;
+		}
+
+		/// <summary>
+		/// Both configurations read from the model's settings, as the build does before naming.
+		/// </summary>
+		public void Configure()
+		{
+			PXOAVSettings settings = PXOAVSettings.Get(Model);
+			GlobalOAVConfig.FromXml(settings);
+			GlobalConfigGeneral.FromXml(settings.ToXmlDocument());
 		}
 
 		/// <summary>

@@ -25,8 +25,7 @@ namespace PXOAV.Tests
 			transaction.Module = new Artech.Architecture.Common.Objects.Module("Sales");
 			m_Instance = m_Kb.Apply(transaction);
 			m_Oav = PXOAVInstance.FastLoad(m_Instance);
-			GlobalOAVConfig.FromXml(PXOAVSettings.Get(m_Kb.Model));
-			GlobalConfigGeneral.FromXml(PXOAVSettings.Get(m_Kb.Model).ToXmlDocument());
+			m_Kb.Configure();
 		}
 
 		void Apply(string kind)

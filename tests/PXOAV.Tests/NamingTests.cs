@@ -5,7 +5,6 @@ using Artech.Genexus.Common.Objects;
 using Artech.Packages.Patterns.Objects;
 using SyriVia.Patterns.PXOAV;
 using SyriVia.Patterns.PXOAV.Helpers;
-using SyriVia.Patterns.PXTools.Helper;
 using Xunit;
 
 namespace PXOAV.Tests
@@ -33,9 +32,7 @@ namespace PXOAV.Tests
 
 		PXOAVInstance Load()
 		{
-			PXOAVSettings settings = PXOAVSettings.Get(m_Kb.Model);
-			GlobalOAVConfig.FromXml(settings);
-			GlobalConfigGeneral.FromXml(settings.ToXmlDocument());
+			m_Kb.Configure();
 			return PXOAVInstance.FastLoad(m_Instance);
 		}
 
