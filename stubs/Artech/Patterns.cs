@@ -210,8 +210,6 @@ namespace Artech.Packages.Patterns.Specification
 			Specification = specification;
 			ParentType = parentType;
 			Name = xml.GetAttribute("Name");
-			Type = xml.GetAttribute("Type");
-			CustomType = xml.GetAttribute("CustomType");
 			XmlAttribute defaultValue = xml.GetAttributeNode("Default");
 			Default = defaultValue != null ? defaultValue.Value : null;
 		}
@@ -219,8 +217,6 @@ namespace Artech.Packages.Patterns.Specification
 		public PatternSpecification Specification { get; private set; }
 		public SpecificationType ParentType { get; private set; }
 		public string Name { get; private set; }
-		public string Type { get; private set; }
-		public string CustomType { get; private set; }
 		public string Default { get; private set; }
 	}
 }
@@ -560,11 +556,6 @@ namespace Artech.Packages.Patterns.Objects
 		}
 
 		internal List<PatternInstanceElement> Items { get; private set; }
-
-		public int Count
-		{
-			get { return Items.Count; }
-		}
 
 		/// <summary>
 		/// The first child of the name; one is added when there is none.

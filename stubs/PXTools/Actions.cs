@@ -31,8 +31,6 @@ namespace SyriVia.Patterns.PXTools.Helper
 		protected string m_CallType;
 		protected string m_ThemeClass;
 		protected string m_Platform;
-		protected ActionType m_Type;
-		protected KBModel m_Model;
 
 		/// <summary>
 		/// The settings read from the node's attributes; the tooltip and event stay the name.
@@ -53,8 +51,6 @@ namespace SyriVia.Patterns.PXTools.Helper
 		public ActionGeneral(string name, ActionType type, KBModel model)
 		{
 			m_Name = name;
-			m_Type = type;
-			m_Model = model;
 			m_EventName = name;
 			m_Caption = name;
 			m_Description = name;
