@@ -197,9 +197,10 @@ namespace SyriVia.Patterns.PXOAV
 
         public static void Clear(PatternInstance instance, Transaction transaction)
         {
-            // Rules are cleared before variables because the variable check below searches the
-            // rules text for references.
+            // Rules and events are cleared before variables because the variable check below
+            // searches their text for references.
             ClearRules(transaction);
+            ClearEvents(transaction);
             ClearVariables(transaction);
         }
 
@@ -241,6 +242,13 @@ namespace SyriVia.Patterns.PXOAV
             BasicParser parser = new BasicParser(transaction.Rules.Source);
             DeleteGeneratedBlocks(parser);
             transaction.Rules.Source = parser.Text;
+        }
+
+        private static void ClearEvents(Transaction transaction)
+        {
+            BasicParser parser = new BasicParser(transaction.Events.Source);
+            DeleteGeneratedBlocks(parser);
+            transaction.Events.Source = parser.Text;
         }
 
         private static void DeleteGeneratedBlocks(BasicParser parser)

@@ -506,6 +506,7 @@ namespace SyriVia.Patterns.PXOAV
 		/// </summary>
 		void AssociatedInstance_InstanceChanged(object sender, InstanceChangedEventArgs args)
 		{
+			args.Instance.PatternPart.InstanceChanged -= AssociatedInstance_InstanceChanged;
 			args.Instance.ResetProperty(k_CacheProperty);
 		}
 

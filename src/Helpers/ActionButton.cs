@@ -24,7 +24,13 @@ namespace SyriVia.Patterns.PXOAV.Helpers
 		#region Public constructors and initialization
 		public ActionButton (string aName, string aEvent, string aCaption, string aGXObject, string callType, string target, string aTooltip, string condition, string errorMessage, string messageType, string customThemeClass, string previousCode, bool promptAction, XmlNode aNode, KBModel model) : base (aName, ActionType.Button, aNode, model)
 		{
+			m_EventName          = aEvent;
 			m_Caption            = aCaption;
+			m_GxObject           = aGXObject;
+			m_CallType           = callType;
+			m_Target             = target;
+			m_Tooltip            = aTooltip;
+			m_Condition          = condition;
 			m_ThemeClass         = customThemeClass;
 			m_Description	     = m_Caption;
 			m_ErrorMessage       = errorMessage;

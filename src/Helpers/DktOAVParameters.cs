@@ -106,7 +106,8 @@ namespace SyriVia.Patterns.PXOAV.Helpers
 							TransactionAttribute gxSubtype = null;
 
 							// Unlike SubtypeOf, this searches only the group's key members. If
-							// none matches, gxSubtype stays null and the loop below throws.
+							// none matches, gxSubtype stays null and the key counts as not
+							// contained.
 							foreach (GroupMember gm in m_GxSubtypeGroup.GroupStructure.PrimaryKey)
 							{
 								if (gm.Supertype.Name == definitionTrnAtt.Name)
@@ -121,7 +122,7 @@ namespace SyriVia.Patterns.PXOAV.Helpers
 
 							foreach (TransactionAttribute valuesTrnAtt in m_GxValuesTransaction.Structure.Root.PrimaryKey)
 							{
-								if (gxSubtype.Name == valuesTrnAtt.Name)
+								if (gxSubtype != null && gxSubtype.Name == valuesTrnAtt.Name)
 								{
 									blnNotFoundSubtype = true;
 

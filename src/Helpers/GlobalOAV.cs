@@ -201,9 +201,8 @@ namespace SyriVia.Patterns.PXOAV.Helpers
 		/// </summary>
 		public static string ParmDefinitionAttributes(DefinitionTransactionElement definitionElement)
 		{
-			// definitionElement is dereferenced here before the null check below, so a null
-			// element fails on this line.
-			string strAttributesPrefix = definitionElement.AttributesPrefix;
+			// A null element gives a null prefix here and an empty result below.
+			string strAttributesPrefix = definitionElement?.AttributesPrefix;
 			string strAttDefAttribute = GlobalOAVConfig.Config.Suffix("DefinitionAttributes", strAttributesPrefix);
 
 			string strParmAtts = "";

@@ -38,9 +38,9 @@ namespace SyriVia.Patterns.PXOAV.Helpers
 				if (m_ConfigLengths == null)
 				{
 					string strConfigLengths = GlobalOAVConfig.Config.EditBoxLengths("Numeric");
-					// Entries are separated by ';'. An empty entry, such as one caused by a
-					// trailing ';', makes NumericLength throw when the list is built.
-					m_ConfigLengths = strConfigLengths.Split(';');
+					// Entries are separated by ';'. Empty entries, such as one caused by a
+					// trailing ';', are skipped.
+					m_ConfigLengths = strConfigLengths.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 				}
 
 				return m_ConfigLengths;

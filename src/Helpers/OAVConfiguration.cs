@@ -81,8 +81,7 @@ namespace SyriVia.Patterns.PXOAV.Helpers
             // Tries ever shorter leading parts of the key, longest first, looking for a
             // "<part>Prefix" entry. For "OAVAttributeId" it checks "OAVAttributeI", then
             // "OAVAttribute", and so on, stopping at the first that is non-empty. If none is
-            // found, prefix stays "" and the path ends in "SystemAttributes/", which yields
-            // nothing.
+            // found, prefix stays "" and no prefix is added.
             for(int i = key.Length-1; i>0; i--)
             {                                    
                 try
@@ -96,7 +95,7 @@ namespace SyriVia.Patterns.PXOAV.Helpers
                 catch {}
             }
 
-            return GetProperty("SystemAttributes/" + prefix) + val;
+            return (prefix != "" ? GetProperty("SystemAttributes/" + prefix) : "") + val;
         }
 
         public ArrayList SystemOAVAttributeAttributes()
@@ -147,9 +146,9 @@ namespace SyriVia.Patterns.PXOAV.Helpers
                 catch {}
             }
 
-            // The caller's subtype prefix comes first, then the configured subtype prefix, then
-            // the attribute value.
-            return subtypePrefix + GetProperty("SystemAttributes/" + prefix) + val;
+            // The caller's subtype prefix comes first, then the configured subtype prefix, if
+            // one was found, then the attribute value.
+            return subtypePrefix + (prefix != "" ? GetProperty("SystemAttributes/" + prefix) : "") + val;
         }
 
         public string SystemAttributePrefix(string key)

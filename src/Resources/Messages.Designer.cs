@@ -129,15 +129,15 @@ namespace SyriVia.Patterns.PXOAV.Resources {
         /// <summary>
         ///   Looks up a localized string similar to Can&apos;t create context variable &apos;{0}&apos; for Object selector on Work With for Web. Variable type: &apos;{1}&apos;.
         /// </summary>
-        public static string FormatContextVariableInvalidType(object arg0) {
-            return FormatContextVariableInvalidType(Culture, arg0);
+        public static string FormatContextVariableInvalidType(object arg0, object arg1) {
+            return FormatContextVariableInvalidType(Culture, arg0, arg1);
         }
 
         /// <summary>
         ///   Looks up a localized string similar to Can&apos;t create context variable &apos;{0}&apos; for Object selector on Work With for Web. Variable type: &apos;{1}&apos;.
         /// </summary>
-        public static string FormatContextVariableInvalidType(System.IFormatProvider provider, object arg0) {            
-            return string.Format(provider, ContextVariableInvalidType, arg0);
+        public static string FormatContextVariableInvalidType(System.IFormatProvider provider, object arg0, object arg1) {            
+            return string.Format(provider, ContextVariableInvalidType, arg0, arg1);
         }
         
         /// <summary>

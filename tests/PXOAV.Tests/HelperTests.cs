@@ -44,15 +44,16 @@ namespace PXOAV.Tests
 		}
 
 		[Theory]
-		[InlineData("CategoryId", false, true, false)]
-		[InlineData("CustCategoryId", true, true, true)]
-		[InlineData("OrderId", false, false, false)]
-		public void DktOAVParametersFindsTheDefinitionKeysInTheValuesKeys(string valuesKey, bool group, bool contained, bool asSubtypes)
+		[InlineData("CategoryId", null, true, false)]
+		[InlineData("CustCategoryId", "CategoryId", true, true)]
+		[InlineData("OrderId", null, false, false)]
+		[InlineData("CustCategoryId", "TypeId", false, false)]
+		public void DktOAVParametersFindsTheDefinitionKeysInTheValuesKeys(string valuesKey, string groupSupertype, bool contained, bool asSubtypes)
 		{
 			PXOAVInstance instance = Instance("Customer", "CustomerId", valuesKey);
 			instance.Definition = new DefinitionTransactionElement(m_Kb.Transaction("Category", "CategoryId"));
-			if (group)
-				instance.Definition.SubtypeGroup = Group("CustCategory", "CategoryId", "CustCategoryId");
+			if (groupSupertype != null)
+				instance.Definition.SubtypeGroup = Group("CustCategory", groupSupertype, "CustCategoryId");
 
 			DktOAVParameters parameters = new DktOAVParameters(instance);
 

@@ -62,16 +62,18 @@ namespace PXOAV.Tests
 		}
 
 		[Fact]
-		public void ClearRemovesGeneratedRulesAndUnusedKeyVariables()
+		public void ClearRemovesGeneratedRulesEventsAndUnusedKeyVariables()
 		{
 			foreach (string name in new[] { "KeyOnForm", "KeyInEvents", "KeyInRules", "KeyUnused", "Other" })
 				m_Intermediate.Variables.Variables.Add(new Variable(m_Intermediate.Variables) { Name = name });
 			m_Intermediate.WebForm.Variables.Add(new Variable(m_Intermediate.Variables) { Name = "KeyOnForm" });
 			OAVTransactionUpdater.UpdateRules(m_Intermediate, m_Oav, m_Kb.Model);
+			OAVTransactionUpdater.UpdateEvents(m_Intermediate, m_Oav, m_Kb.Model);
 
 			OAVTransactionUpdater.Clear(null, m_Intermediate);
 
 			Assert.Equal(UserRules, m_Intermediate.Rules.Source);
+			Assert.Equal(UserEvents, m_Intermediate.Events.Source);
 			Assert.Equal(new[] { "KeyOnForm", "KeyInEvents", "KeyInRules", "Other" }, m_Intermediate.Variables.Variables.Select(v => v.Name));
 		}
 
@@ -96,6 +98,8 @@ namespace PXOAV.Tests
 			Assert.StartsWith("There have been errors while generating the source for template [DefinitionTransactionRules.dll]:", error.Message);
 			Assert.Contains("DefinitionTransactionRules.dkt' not found", error.Message);
 			Assert.Equal(UserRules, m_Intermediate.Rules.Source);
+			Assert.Equal("Can't create context variable 'Id' for Object selector on Work With for Web. Variable type: 'Numeric'",
+				SyriVia.Patterns.PXOAV.Resources.Messages.FormatContextVariableInvalidType("Id", "Numeric"));
 		}
 	}
 }

@@ -49,6 +49,8 @@ namespace PXOAV.Tests
 			Assert.Equal("OAVAttributeValueCode", config.SystemAttribute("OAVAttributeValueCode"));
 			Assert.Equal("SystemObjectOAVAttributeOrder", config.SystemAttribute("SystemObjectOAVAttributeOrder"));
 			Assert.Equal("CustOAVAId", config.SystemSubtypeAttribute("OAVAttributeId", "Cust"));
+			Assert.Equal("", config.SystemAttribute("Unknown"));
+			Assert.Equal("CustName", config.SystemSubtypeAttribute("SystemObjectName", "Cust"));
 			Assert.Equal("1;5;6.2;12.2;13;14.4", config.EditBoxLengths("Numeric"));
 
 			PXOAVSettings settings = PXOAVSettings.Get(m_Kb.Model);
