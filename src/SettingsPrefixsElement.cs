@@ -380,9 +380,9 @@ namespace SyriVia.Patterns.PXOAV {
 		/// defaults here. ElementName and Parent are not copied: the clone keeps "&lt;Unknown&gt;"
 		/// and a null Parent until it is attached.
 		/// </summary>
-		public PXOAV.SettingsPrefixsElement Clone()
+		public SettingsPrefixsElement Clone()
 		{
-			PXOAV.SettingsPrefixsElement clone = new PXOAV.SettingsPrefixsElement();
+			SettingsPrefixsElement clone = new SettingsPrefixsElement();
 			clone.WebPanel = this.WebPanel;
 			clone.Component = this.Component;
 			clone.Add = this.Add;
@@ -415,8 +415,8 @@ namespace SyriVia.Patterns.PXOAV {
 				return this;
 			}
 
-			string firstPath = path[0];
-			throw new Artech.Packages.Patterns.PatternInstanceException(string.Format("Child '{0}' not found in '{1}'.", firstPath, this.GetType()));
+			string childName = path[0];
+			throw new Artech.Packages.Patterns.PatternInstanceException(string.Format("Child '{0}' not found in '{1}'.", childName, this.GetType()));
 		}
 
 		public override string ToString()
