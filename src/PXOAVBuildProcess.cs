@@ -56,7 +56,7 @@ namespace SyriVia.Patterns.PXOAV
             // Resources imported into the model can change the pattern settings, so the cache is
             // cleared and reloaded here; the loaded value itself is not used further.
             PXOAVSettings.ResetCache(instance.Model);
-            PXOAVSettings patternSettings = PXOAVSettings.Get(instance.Model);
+            PXOAVSettings.Get(instance.Model);
         }
 
         /// <summary>
@@ -89,13 +89,13 @@ namespace SyriVia.Patterns.PXOAV
             // instanceObject.Generate at the end of the method.
             bool generate = true;
             // The three prefixes come from configured suffix rules applied to the user-entered
-            // attribute prefixes. Values objects use w, and definition objects use d, which is
-            // empty when the instance has no Definition section.
-            string w = oavInstance.Values.AttributesPrefix;
-            string worid = GlobalOAVConfig.Config.Suffix("ValuesWORIAttributes", w);
-            string wrid = GlobalOAVConfig.Config.Suffix("ValuesWRIAttributes", w);
-            string d = oavInstance.Definition != null ? oavInstance.Definition.AttributesPrefix : "";
-            string did = GlobalOAVConfig.Config.Suffix("DefinitionAttributes", d);
+            // attribute prefixes. Values objects use valuesPrefix, and definition objects use
+            // definitionPrefix, which is empty when the instance has no Definition section.
+            string valuesPrefix = oavInstance.Values.AttributesPrefix;
+            string woriPrefix = GlobalOAVConfig.Config.Suffix("ValuesWORIAttributes", valuesPrefix);
+            string wriPrefix = GlobalOAVConfig.Config.Suffix("ValuesWRIAttributes", valuesPrefix);
+            string definitionPrefix = oavInstance.Definition != null ? oavInstance.Definition.AttributesPrefix : "";
+            string definitionAttributesPrefix = GlobalOAVConfig.Config.Suffix("DefinitionAttributes", definitionPrefix);
 
             if (instanceObject.Object == PXOAVObject.DefinitionUpdateFormulasOrderProcedure)
             {
@@ -369,16 +369,16 @@ namespace SyriVia.Patterns.PXOAV
 
             if (instanceObject.Object == PXOAVObject.ValuesWRIAttributeGroup)
             {
-                AttributeElement attsElement = oavInstance.GetElement<AttributeElement>(instanceObject.Element);
-                instanceObject.Name = attsElement.ObjectNameSbtValuesWRIAttributeName(oavInstance);
-                generate = attsElement.Key && attsElement.Description != null;
+                AttributeElement attElement = oavInstance.GetElement<AttributeElement>(instanceObject.Element);
+                instanceObject.Name = attElement.ObjectNameSbtValuesWRIAttributeName(oavInstance);
+                generate = attElement.Key && attElement.Description != null;
             }
 
             if (instanceObject.Object == PXOAVObject.ValuesWORIAttributeGroup)
             {
-                AttributeElement attsElementWori = oavInstance.GetElement<AttributeElement>(instanceObject.Element);
-                instanceObject.Name = oavInstance.GetElement<AttributeElement>(instanceObject.Element).ObjectNameSbtValuesWORIAttributeName(oavInstance);
-                generate = attsElementWori.Key && attsElementWori.Description != null;
+                AttributeElement attElement = oavInstance.GetElement<AttributeElement>(instanceObject.Element);
+                instanceObject.Name = attElement.ObjectNameSbtValuesWORIAttributeName(oavInstance);
+                generate = attElement.Key && attElement.Description != null;
             }
 
             // The OAV attribute-reference subtypes, meaning these groups and the matching
@@ -395,117 +395,117 @@ namespace SyriVia.Patterns.PXOAV
                 instanceObject.Name = oavInstance.GetElement<TransactionElement>(instanceObject.Element).ObjectNameSbtValuesWRIOAVAttributeValueName(oavInstance);
             }
 
-            // The system subtype attributes for the definition all take their names from the
-            // definition prefix did, so two instances with the same definition prefix produce the
-            // same names.
+            // The system subtype attributes for the definition all take their names from
+            // definitionAttributesPrefix, so two instances with the same definition prefix produce
+            // the same names.
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeCode)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeCode", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeCode", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeControlCheckBoxSelected)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeControlCheckBoxSelected", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeControlCheckBoxSelected", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeControlCheckBoxUnselected)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeControlCheckBoxUnselected", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeControlCheckBoxUnselected", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeControlNullDescription)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeControlNullDescription", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeControlNullDescription", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeControlShowDescriptions)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeControlShowDescriptions", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeControlShowDescriptions", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeControlType)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeControlType", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeControlType", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeDataDecimals)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataDecimals", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataDecimals", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeDataDescription)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataDescription", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataDescription", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeDataFrom)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataFrom", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataFrom", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeDataLength)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataLength", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataLength", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeDataTo)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataTo", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataTo", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeDataType)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataType", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDataType", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeDefaultValues)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDefaultValues", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDefaultValues", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeDescription)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDescription", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeDescription", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeId)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeId", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeId", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeOrderedValues)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeOrderedValues", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeOrderedValues", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypePicture)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributePicture", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributePicture", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypePromptId)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributePromptId", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributePromptId", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypePromptURL)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributePromptURL", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributePromptURL", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeReferentialIntegrity)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeReferentialIntegrity", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeReferentialIntegrity", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeValidationId)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeValidationId", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeValidationId", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeSubtypeValidationURL)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeValidationURL", did);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeValidationURL", definitionAttributesPrefix);
             }
 
             // The same "OAVAttributeId" key is used with the WORI and WRI prefixes, so the names
@@ -513,19 +513,19 @@ namespace SyriVia.Patterns.PXOAV
             if (instanceObject.Object == PXOAVObject.ValuesWORIOAVAttributeId)
             {
                 generate = oavInstance.AttributeReferenceAsSubtype;
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeId", worid);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeId", woriPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.ValuesWRIOAVAttributeId)
             {
                 generate = oavInstance.AttributeReferenceAsSubtype;
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeId", wrid);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeId", wriPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.ValuesWRIOAVAttributeValueCode)
             {
                 generate = oavInstance.AttributeReferenceAsSubtype;
-                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeValueCode", wrid);
+                instanceObject.Name = GlobalOAVConfig.Config.SystemSubtypeAttribute("OAVAttributeValueCode", wriPrefix);
             }
 
             // Id attributes are generated only when the parameters report a definition id. Their
@@ -533,7 +533,7 @@ namespace SyriVia.Patterns.PXOAV
             if (instanceObject.Object == PXOAVObject.OAVAttributeValuesWRIId)
             {
                 generate = parameters.HasDefinitionId;
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("ValuesWRIId", wrid);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("ValuesWRIId", wriPrefix);
             }
 
             // Key attributes are copied into the values tables. Each name is the prefix joined to
@@ -544,7 +544,7 @@ namespace SyriVia.Patterns.PXOAV
                 AttributeElement att = oavInstance.GetElement<AttributeElement>(instanceObject.Element);
                 if (att.Key)
                 {
-                    instanceObject.Name = wrid + att.NameName;
+                    instanceObject.Name = wriPrefix + att.NameName;
                 }
                 else
                 {
@@ -559,7 +559,7 @@ namespace SyriVia.Patterns.PXOAV
                 AttributeElement att = oavInstance.GetElement<AttributeElement>(instanceObject.Element);
                 if (att.Key && att.Description != null)
                 {
-                    instanceObject.Name = wrid + att.Description.Name;
+                    instanceObject.Name = wriPrefix + att.Description.Name;
                 }
                 else
                 {
@@ -570,22 +570,22 @@ namespace SyriVia.Patterns.PXOAV
             if (instanceObject.Object == PXOAVObject.OAVAttributeValuesWORIId)
             {
                 generate = parameters.HasDefinitionId;
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("ValuesWORIId", worid);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("ValuesWORIId", woriPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeValuesWORIBlob)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("ValuesWORIBlob", worid);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("ValuesWORIBlob", woriPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeValuesWORIMemo)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("ValuesWORIMemo", worid);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("ValuesWORIMemo", woriPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeValuesWORIString)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("ValuesWORIString", worid);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("ValuesWORIString", woriPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeValuesWORIAttributeName)
@@ -593,7 +593,7 @@ namespace SyriVia.Patterns.PXOAV
                 AttributeElement att = oavInstance.GetElement<AttributeElement>(instanceObject.Element);
                 if (att.Key)
                 {
-                    instanceObject.Name = worid + att.NameName;
+                    instanceObject.Name = woriPrefix + att.NameName;
                 }
                 else
                 {
@@ -606,7 +606,7 @@ namespace SyriVia.Patterns.PXOAV
                 AttributeElement att = oavInstance.GetElement<AttributeElement>(instanceObject.Element);
                 if (att.Key && att.Description != null)
                 {
-                    instanceObject.Name = worid + att.Description.Name;
+                    instanceObject.Name = woriPrefix + att.Description.Name;
                 }
                 else
                 {
@@ -617,81 +617,81 @@ namespace SyriVia.Patterns.PXOAV
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionId)
             {
                 generate = parameters.HasDefinitionId;
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionId", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionId", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionParentId)
             {
                 generate = parameters.AllowDependencies;
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionParentId", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionParentId", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionParentValue)
             {
                 generate = parameters.AllowDependencies;
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionParentValue", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionParentValue", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionCategory)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionCategory", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionCategory", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionOrder)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionOrder", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionOrder", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionFormula)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionFormula", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionFormula", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionDefaultId)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionDefaultId", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionDefaultId", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionFormulaOrder)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionFormulaOrder", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionFormulaOrder", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionRequired)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionRequired", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionRequired", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionReadOnly)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionReadOnly", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionReadOnly", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionValidationId)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionValidationId", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionValidationId", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionValidationURL)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionValidationURL", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionValidationURL", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionDynamicReadOnlyId)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionDynamicReadOnlyId", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionDynamicReadOnlyId", definitionAttributesPrefix);
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionDynamicReadOnlyURL)
             {
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionDynamicReadOnlyURL", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionDynamicReadOnlyURL", definitionAttributesPrefix);
             }
 
             // Every definition attribute is copied, keys or not, with no check on the element;
             // only the description copy below depends on Description being present.
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionAttributeName)
             {
-                instanceObject.Name = did + oavInstance.GetElement<AttributeElement>(instanceObject.Element).NameName;
+                instanceObject.Name = definitionAttributesPrefix + oavInstance.GetElement<AttributeElement>(instanceObject.Element).NameName;
             }
 
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionAttributeDescription)
@@ -699,7 +699,7 @@ namespace SyriVia.Patterns.PXOAV
                 AttributeElement att = oavInstance.GetElement<AttributeElement>(instanceObject.Element);
                 if (att.Description != null)
                 {
-                    instanceObject.Name = did + att.Description.Name;
+                    instanceObject.Name = definitionAttributesPrefix + att.Description.Name;
                 }
                 else
                 {
@@ -712,7 +712,7 @@ namespace SyriVia.Patterns.PXOAV
             if (instanceObject.Object == PXOAVObject.OAVAttributeDefinitionAttributesDescription)
             {
                 generate = parameters.HasKeyAttributes;
-                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionAttributesDescription", did);
+                instanceObject.Name = GlobalOAVConfig.Config.Suffix("DefinitionAttributesDescription", definitionAttributesPrefix);
             }
 
             // A single assignment at the end lets the branches above override generate without any
@@ -728,7 +728,7 @@ namespace SyriVia.Patterns.PXOAV
         private static void AppendTemplateOutput(StringBuilder stringBuilder, string templateName, GeneratorParameters parameters)
         {
             if (!templateName.ToLower().EndsWith(".dll")) templateName += ".dll";
-            string templatesPath = Path.Combine(Patterns.PXOAV.PXOAVPattern.Definition.DefinitionBasePath, "Templates");
+            string templatesPath = Path.Combine(PXOAVPattern.Definition.DefinitionBasePath, "Templates");
             string templateFilePath = Path.Combine(templatesPath, templateName);
             List<string> errorList;
             string templateOutput = Artech.Common.Helpers.Templates.Generator.GenerateToString(templateFilePath, parameters, out errorList);
@@ -887,19 +887,19 @@ namespace SyriVia.Patterns.PXOAV
             // reported and skipped rather than treated as an error.
             OutputWindow.WriteLine("Updating Procedure 'SystemObjectsSaveProcedure'...");
 
-            Procedure proc = Procedure.Get(instance.Model, Global.PXToolsQualifiedName("SaveOAVSystemObjects"));
-            if (proc != null)
+            Procedure saveProcedure = Procedure.Get(instance.Model, Global.PXToolsQualifiedName("SaveOAVSystemObjects"));
+            if (saveProcedure != null)
             {
                 StringBuilder builder = new StringBuilder();
-                GeneratorParameters parameters2 = new GeneratorParameters();
-                Artech.Packages.Patterns.DefaultProvider.PrepareTemplateParameters(parameters2);
-                parameters2.Properties["instance"] = instance;
+                GeneratorParameters templateParameters = new GeneratorParameters();
+                Artech.Packages.Patterns.DefaultProvider.PrepareTemplateParameters(templateParameters);
+                templateParameters.Properties["instance"] = instance;
                 // A template error throws here, before Source is replaced, so the saved procedure
                 // keeps its earlier source.
-                AppendTemplateOutput(builder, "SystemObjectsSaveProcedure", parameters2);
+                AppendTemplateOutput(builder, "SystemObjectsSaveProcedure", templateParameters);
 
-                proc.ProcedurePart.Source = builder.ToString();
-                proc.Save();
+                saveProcedure.ProcedurePart.Source = builder.ToString();
+                saveProcedure.Save();
             }
             else
             {
@@ -907,17 +907,17 @@ namespace SyriVia.Patterns.PXOAV
             }
             OutputWindow.WriteLine("Updating Procedure 'AddOAVSystemObjectsAttributeValuesDefault'...");
 
-            Procedure proc2 = Procedure.Get(instance.Model, Global.PXToolsQualifiedName("AddOAVSystemObjectsAttributeValuesDefault"));
-            if (proc2 != null)
+            Procedure addDefaultProcedure = Procedure.Get(instance.Model, Global.PXToolsQualifiedName("AddOAVSystemObjectsAttributeValuesDefault"));
+            if (addDefaultProcedure != null)
             {
-                StringBuilder builder2 = new StringBuilder();
-                GeneratorParameters parameters3 = new GeneratorParameters();
-                Artech.Packages.Patterns.DefaultProvider.PrepareTemplateParameters(parameters3);
-                parameters3.Properties["instance"] = instance;
-                AppendTemplateOutput(builder2, "SystemObjectsAddAttributeValuesDefaultProcedure", parameters3);
+                StringBuilder builder = new StringBuilder();
+                GeneratorParameters templateParameters = new GeneratorParameters();
+                Artech.Packages.Patterns.DefaultProvider.PrepareTemplateParameters(templateParameters);
+                templateParameters.Properties["instance"] = instance;
+                AppendTemplateOutput(builder, "SystemObjectsAddAttributeValuesDefaultProcedure", templateParameters);
 
-                proc2.ProcedurePart.Source = builder2.ToString();
-                proc2.Save();
+                addDefaultProcedure.ProcedurePart.Source = builder.ToString();
+                addDefaultProcedure.Save();
             }
             else
             {
@@ -925,17 +925,17 @@ namespace SyriVia.Patterns.PXOAV
             }
             OutputWindow.WriteLine("Updating Procedure 'DeleteOAVSystemObjectsAttributeValues'...");
 
-            Procedure proc3 = Procedure.Get(instance.Model, Global.PXToolsQualifiedName("DeleteOAVSystemObjectsAttributeValues"));
-            if (proc3 != null)
+            Procedure deleteProcedure = Procedure.Get(instance.Model, Global.PXToolsQualifiedName("DeleteOAVSystemObjectsAttributeValues"));
+            if (deleteProcedure != null)
             {
-                StringBuilder builder3 = new StringBuilder();
-                GeneratorParameters parameters4 = new GeneratorParameters();
-                Artech.Packages.Patterns.DefaultProvider.PrepareTemplateParameters(parameters4);
-                parameters4.Properties["instance"] = instance;
-                AppendTemplateOutput(builder3, "SystemObjectsDeleteAttributeValuesProcedure", parameters4);
+                StringBuilder builder = new StringBuilder();
+                GeneratorParameters templateParameters = new GeneratorParameters();
+                Artech.Packages.Patterns.DefaultProvider.PrepareTemplateParameters(templateParameters);
+                templateParameters.Properties["instance"] = instance;
+                AppendTemplateOutput(builder, "SystemObjectsDeleteAttributeValuesProcedure", templateParameters);
 
-                proc3.ProcedurePart.Source = builder3.ToString();
-                proc3.Save();
+                deleteProcedure.ProcedurePart.Source = builder.ToString();
+                deleteProcedure.Save();
             }
             else
             {
@@ -946,27 +946,27 @@ namespace SyriVia.Patterns.PXOAV
             // Definition section.
             if (oavInstance.Definition != null)
             {
-                string d = oavInstance.Definition.AttributesPrefix;
-                string did = GlobalOAVConfig.Config.Suffix("DefinitionAttributes", d);
+                string definitionPrefix = oavInstance.Definition.AttributesPrefix;
+                string definitionAttributesPrefix = GlobalOAVConfig.Config.Suffix("DefinitionAttributes", definitionPrefix);
 
-                // The transaction is looked up in the parent object's module. t is used without a
+                // The transaction is looked up in the parent object's module. It is used without a
                 // null check, so the transaction must already be saved, which earlier generation
                 // in this build provides.
-                Transaction t = Transaction.Get(instance.Model, Global.KBQualifiedName(oavInstance.ParentObject.Module, oavInstance.Definition.DefinitionTransaction.ObjectName));
-                OutputWindow.WriteText("Saving Intermediate Transaction " + t.Name);
+                Transaction transaction = Transaction.Get(instance.Model, Global.KBQualifiedName(oavInstance.ParentObject.Module, oavInstance.Definition.DefinitionTransaction.ObjectName));
+                OutputWindow.WriteText("Saving Intermediate Transaction " + transaction.Name);
                 // Variables are updated before the rules and events, which may refer to them. A
                 // single Save then writes all three changes.
-                OAVTransactionUpdater.UpdateVariables(t, oavInstance);
-                OAVTransactionUpdater.UpdateRules(t, oavInstance, instance.Model);
-                OAVTransactionUpdater.UpdateEvents(t, oavInstance, instance.Model);
-                t.Save();
+                OAVTransactionUpdater.UpdateVariables(transaction, oavInstance);
+                OAVTransactionUpdater.UpdateRules(transaction, oavInstance, instance.Model);
+                OAVTransactionUpdater.UpdateEvents(transaction, oavInstance, instance.Model);
+                transaction.Save();
                 OutputWindow.WriteLine("...succeeded.");
 
                 // This uses the same condition that decided whether this attribute was generated,
                 // so the Get call finds an existing attribute.
                 if (parameters.HasKeyAttributes)
                 {
-                    string attName = GlobalOAVConfig.Config.Suffix("DefinitionAttributesDescription", did);
+                    string attName = GlobalOAVConfig.Config.Suffix("DefinitionAttributesDescription", definitionAttributesPrefix);
                     OutputWindow.WriteText("Saving Attribute " + attName + " formula");
                     Artech.Genexus.Common.Objects.Attribute att = Artech.Genexus.Common.Objects.Attribute.Get(oavInstance.Model, attName);
                     TypeConverter converter = new FormulaConverter();
