@@ -32,32 +32,31 @@ namespace SyriVia.Patterns.PXOAV
         /// </summary>
         public static void Apply(PXOAVInstance oavInstance, PatternInstance oavPatternInstance)
         {                               
-            Guid wwGuid = Global.GXType.PXParameterRequest;
-            PatternDefinition pd = PatternEngine.GetPatternDefinition(wwGuid);
+            Guid prGuid = Global.GXType.PXParameterRequest;
 
-            string wwName = ObjectNames.PXParameterRequestName(oavInstance);
-            PatternInstance wwInstance = PatternInstance.Get(oavInstance.Model, wwGuid, Global.KBQualifiedName(oavInstance.ParentObject.Module, wwName));
-            if (wwInstance == null)
+            string prName = ObjectNames.PXParameterRequestName(oavInstance);
+            PatternInstance prInstance = PatternInstance.Get(oavInstance.Model, prGuid, Global.KBQualifiedName(oavInstance.ParentObject.Module, prName));
+            if (prInstance == null)
             {
-                wwInstance = new PatternInstance(oavInstance.Model, wwGuid);
-                wwInstance.Name = wwName;
-                wwInstance.Description = wwName;
+                prInstance = new PatternInstance(oavInstance.Model, prGuid);
+                prInstance.Name = prName;
+                prInstance.Description = prName;
             }
 
             // The content import happens before Save, so a newly created instance is written out
             // already populated.
-            UpdatePattern(oavInstance, wwInstance);
+            UpdatePattern(oavInstance, prInstance);
 
-            wwInstance.Parent = oavPatternInstance;
+            prInstance.Parent = oavPatternInstance;
 
             try //Aplicar patron
             {
-                wwInstance.Save();
-                OutputWindow.WriteLine(string.Format("Saving PXParameterRequest '{0}'... succeeded.", wwName));
+                prInstance.Save();
+                OutputWindow.WriteLine(string.Format("Saving PXParameterRequest '{0}'... succeeded.", prName));
             }
             catch (Exception e) //Lanzar excepcion
             {
-                OutputWindow.WriteLine(string.Format("Saving PXParameterRequest '{0}'... fail.", wwName));
+                OutputWindow.WriteLine(string.Format("Saving PXParameterRequest '{0}'... fail.", prName));
                 // Validation failures surface with their full message, and every failure becomes a
                 // PatternInstanceException for the engine.
                 string message = (e is ValidationException) ? ((ValidationException)e).FullMessage : e.Message;
@@ -68,22 +67,21 @@ namespace SyriVia.Patterns.PXOAV
         //------------------------------------------------------------
         public static void Delete(PXOAVInstance oavInstance)
         {
-            Guid wwGuid = Global.GXType.PXParameterRequest;
-            PatternDefinition pd = PatternEngine.GetPatternDefinition(wwGuid);
+            Guid prGuid = Global.GXType.PXParameterRequest;
 
-            string wwName = ObjectNames.PXParameterRequestName(oavInstance);
+            string prName = ObjectNames.PXParameterRequestName(oavInstance);
             // Deletes only when an instance with the currently derived name exists; otherwise this
             // does nothing.
-            PatternInstance wwInstance = PatternInstance.Get(oavInstance.Model, wwGuid, Global.KBQualifiedName(oavInstance.ParentObject.Module, wwName));
-            if (wwInstance != null)
+            PatternInstance prInstance = PatternInstance.Get(oavInstance.Model, prGuid, Global.KBQualifiedName(oavInstance.ParentObject.Module, prName));
+            if (prInstance != null)
             {
-                wwInstance.Delete();
-                OutputWindow.WriteLine(string.Format("Deleting PXParameterRequest '{0}'... succeeded.", wwName));
+                prInstance.Delete();
+                OutputWindow.WriteLine(string.Format("Deleting PXParameterRequest '{0}'... succeeded.", prName));
             }
         } 
 
         //------------------------------------------------------------
-        private static void UpdatePattern(PXOAVInstance oavInstance, PatternInstance wwInstance)
+        private static void UpdatePattern(PXOAVInstance oavInstance, PatternInstance prInstance)
         {
             StringBuilder sb = new StringBuilder(100);
 
@@ -101,7 +99,7 @@ namespace SyriVia.Patterns.PXOAV
             XmlReader reader = XmlReader.Create(new StringReader(sb.ToString()));
             // Imports the generated XML into the instance's pattern part; invalid XML throws here,
             // before anything is saved.
-            BLServices.KnowledgeManager.ImportInPart(reader, wwInstance.PatternPart);
+            BLServices.KnowledgeManager.ImportInPart(reader, prInstance.PatternPart);
         }
     }
 }

@@ -33,7 +33,6 @@ namespace SyriVia.Patterns.PXOAV
         public static void Apply(PXOAVInstance oavInstance, PatternInstance oavPatternInstance)
         {                               
             Guid wwGuid = Global.GXType.PXWorkWith;
-            PatternDefinition pd = PatternEngine.GetPatternDefinition(wwGuid);
 
             string wwName = ObjectNames.PXWorkWithName(oavInstance);
             PatternInstance wwInstance = PatternInstance.Get(oavInstance.Model, wwGuid, Global.KBQualifiedName(oavInstance.ParentObject.Module, wwName));
@@ -70,7 +69,6 @@ namespace SyriVia.Patterns.PXOAV
         public static void Delete(PXOAVInstance oavInstance)
         {
             Guid wwGuid = Global.GXType.PXWorkWith;
-            PatternDefinition pd = PatternEngine.GetPatternDefinition(wwGuid);
 
             string wwName = ObjectNames.PXWorkWithName(oavInstance);
             // Looks up by the same derived name used in Apply; if the naming settings changed

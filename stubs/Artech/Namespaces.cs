@@ -111,6 +111,11 @@ namespace Artech.Packages.Patterns.Logging
 	internal static class NamespacePlaceholder { }
 }
 
+namespace Artech.Packages.Patterns.PatternEngine
+{
+	internal static class NamespacePlaceholder { }
+}
+
 namespace Artech.Packages.Patterns.Resources
 {
 	internal static class NamespacePlaceholder { }

@@ -134,17 +134,6 @@ namespace Artech.Packages.Patterns.Definition
 	}
 }
 
-namespace Artech.Packages.Patterns.PatternEngine
-{
-	public static class PatternEngine
-	{
-		public static PatternDefinition GetPatternDefinition(Guid id)
-		{
-			return Definition.PatternEngine.GetPatternDefinition(id);
-		}
-	}
-}
-
 namespace Artech.Packages.Patterns.Specification
 {
 	/// <summary>
