@@ -56,7 +56,7 @@ namespace SyriVia.Patterns.PXOAV.Helpers
 			m_OAVNode = xmlOAVNode;
 			m_KBModel = instance.Model;
 			m_TrnValuesName = instance.ParentObject.Name;
-			m_GxValuesTransaction = (Transaction)instance.ParentObject;
+			m_GxValuesTransaction = instance.ParentObject;
 
 			if (instance.Definition != null)
 			{
@@ -85,21 +85,19 @@ namespace SyriVia.Patterns.PXOAV.Helpers
 
 				foreach (TransactionAttribute definitionTrnAtt in m_GxDefinitionTransaction.Structure.Root.PrimaryKey)
 				{
-					bool blnNotFound = false;
+					bool blnFound = false;
 
 					foreach (TransactionAttribute valuesTrnAtt in m_GxValuesTransaction.Structure.Root.PrimaryKey)
 					{
 						if (definitionTrnAtt.Name == valuesTrnAtt.Name)
 						{
-							// Despite the name, true here means the key was found in the values
-							// keys.
-							blnNotFound = true;
+							blnFound = true;
 
 							break;
 						}
 					}
 
-					if (!blnNotFound)
+					if (!blnFound)
 					{
 						if (m_HasSubtypeGroup)
 						{
@@ -112,25 +110,25 @@ namespace SyriVia.Patterns.PXOAV.Helpers
 							{
 								if (gm.Supertype.Name == definitionTrnAtt.Name)
 								{
-									gxSubtype = new TransactionAttribute(m_GxValuesTransaction.Structure, (Attribute)gm.Subtype);
+									gxSubtype = new TransactionAttribute(m_GxValuesTransaction.Structure, gm.Subtype);
 
 									break;
 								}
 							}
 
-							bool blnNotFoundSubtype = false;
+							bool blnFoundSubtype = false;
 
 							foreach (TransactionAttribute valuesTrnAtt in m_GxValuesTransaction.Structure.Root.PrimaryKey)
 							{
 								if (gxSubtype != null && gxSubtype.Name == valuesTrnAtt.Name)
 								{
-									blnNotFoundSubtype = true;
+									blnFoundSubtype = true;
 
 									break;
 								}
 							}
 
-							if (!blnNotFoundSubtype)
+							if (!blnFoundSubtype)
 							{
 								m_DefinitionKeysContainedInValuesKeys = false;
 							}
