@@ -54,15 +54,15 @@ namespace SyriVia.Patterns.PXOAV.Helpers
       public static string ProcedureName(ProcedureElement element) {
          // The first matching prefix wins, so order matters: a name matching two entries uses the
          // earlier one.
-         string[] knowPrefix = new string[] { "Move", "Add", "Delete", "Update", "Return", "Validate", "Process" };
+         string[] knownPrefixes = new string[] { "Move", "Add", "Delete", "Update", "Return", "Validate", "Process" };
          string prefix = "";
          string suffix = "";
-         foreach (string knownTipoProcedure in knowPrefix) {
-            if (element.ElementName.StartsWith(knownTipoProcedure)) {
-               prefix = knownTipoProcedure;
+         foreach (string knownPrefix in knownPrefixes) {
+            if (element.ElementName.StartsWith(knownPrefix)) {
+               prefix = knownPrefix;
                // The recognised verb is swapped for "OAV", e.g. "DeleteAttributeValues" gives
                // prefix "Delete" and suffix "OAVAttributeValues".
-               suffix = "OAV" + element.ElementName.Substring(knownTipoProcedure.Length);
+               suffix = "OAV" + element.ElementName.Substring(knownPrefix.Length);
                break;
             }
          }
@@ -73,7 +73,7 @@ namespace SyriVia.Patterns.PXOAV.Helpers
          if (element.Name != "<default>") 
             suffix = element.Name;
          else {
-            IPXOAVInstanceElement parentElement = (IPXOAVInstanceElement)element.Parent;
+            IPXOAVInstanceElement parentElement = element.Parent;
             if (parentElement is ValuesTransactionElement)
                transactionPrefix = ((ValuesTransactionElement)parentElement).TransactionPrefix;
             else
@@ -148,8 +148,8 @@ namespace SyriVia.Patterns.PXOAV.Helpers
 
       public static string PXFlowControllerName(PXOAVInstance oavInstance)
       {
-         string idPrompt = oavInstance.Values.TransactionPrefix + "PendingValues";
-         return SyriVia.Patterns.PXTools.Helper.Global.PanelName("", idPrompt, SyriVia.Patterns.PXTools.Helper.Global.ObjType.PXFlowController);
+         string idFlowController = oavInstance.Values.TransactionPrefix + "PendingValues";
+         return SyriVia.Patterns.PXTools.Helper.Global.PanelName("", idFlowController, SyriVia.Patterns.PXTools.Helper.Global.ObjType.PXFlowController);
       }
  
       public static string PXFlowControllerSDName(PXOAVInstance oavInstance) {
