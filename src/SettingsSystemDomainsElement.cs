@@ -56,7 +56,7 @@ namespace SyriVia.Patterns.PXOAV
     private string m_URLString;
     private bool m_IsURLStringDefault;
 
-    private PXOAV.PXOAVSettings m_Parent;
+    private PXOAVSettings m_Parent;
 
     public SettingsSystemDomainsElement()
     {
@@ -347,7 +347,7 @@ namespace SyriVia.Patterns.PXOAV
     private KBObjectReference m_WebPanelReference;
     private string m_WebPanelName;
     private bool m_IsWebPanelDefault;
-    private PXOAV.PXOAVSettings m_Parent;
+    private PXOAVSettings m_Parent;
 
     public SettingsMasterPagesElement()
     {
@@ -513,7 +513,7 @@ namespace SyriVia.Patterns.PXOAV
     private SettingsActionElement m_Enter;
     private SettingsActionElement m_Cancel;
     private SettingsActionElement m_Blob;
-    private PXOAV.PXOAVSettings m_Parent;
+    private PXOAVSettings m_Parent;
 
     public SettingsStandardActionsElement()
     {

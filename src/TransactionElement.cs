@@ -81,8 +81,7 @@ namespace SyriVia.Patterns.PXOAV
 		/// </summary>
 		public TransactionElement Clone()
 		{
-			TransactionElement clone = new TransactionElement();
-			return clone;
+			return new TransactionElement();
 		}
 		IPXOAVInstanceElement IPXOAVInstanceElement.Clone()
 		{

@@ -62,7 +62,7 @@ namespace SyriVia.Patterns.PXOAV.Helpers
          this.m_DeleteAttributeValuesProcedure = ObjectNames.ProcedureFullName(element.Values.DeleteAttributeValues);
          this.m_AddAttributeValuesDefaultProcedure = ObjectNames.ProcedureFullName(element.Values.AddAttributeValuesDefault);
 
-         this.m_Classes = new PXOAV.Helpers.DefinitionClasses(element.Classes);
+         this.m_Classes = new DefinitionClasses(element.Classes);
 
          if (!isOAVDefinition) {            
             Transaction valuesTransaction = element.Values.ParentTransaction;

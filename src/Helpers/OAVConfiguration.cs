@@ -15,7 +15,6 @@ namespace SyriVia.Patterns.PXOAV.Helpers
 
         private const string k_ConfigStart = "/config/";
         private XmlDocument m_ConfigFile;
-        private PXOAVSettings m_Settings;
 
         #endregion
 
