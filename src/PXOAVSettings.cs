@@ -60,24 +60,24 @@ namespace SyriVia.Patterns.PXOAV
         {
             PatternSettings patternSettings = PatternSettings.Get(model, PXOAVPattern.Definition);
 
-            PXOAVSettings parser = model.GetPropertyValue<PXOAVSettings>(k_ModelProperty);
+            PXOAVSettings settings = model.GetPropertyValue<PXOAVSettings>(k_ModelProperty);
 
             // A null cache entry covers both the first call and a call after ResetCache. A version
             // mismatch means the cached copy was parsed from older pattern data.
-            if (parser == null || parser.VersionId != patternSettings.VersionId)
+            if (settings == null || settings.VersionId != patternSettings.VersionId)
             {
-                parser = new PXOAVSettings(patternSettings);
+                settings = new PXOAVSettings(patternSettings);
                 // The version must be copied here because the constructor leaves it at 0. Without
                 // this, the comparison above would fail on every later call and the settings would
                 // be reparsed each time.
-                parser.VersionId = patternSettings.VersionId;
+                settings.VersionId = patternSettings.VersionId;
                 // The silent setter stores the cache entry without going through the normal
                 // property-change path.
-                model.SilentSetPropertyValue(k_ModelProperty, parser);
+                model.SilentSetPropertyValue(k_ModelProperty, settings);
 
             }
 
-            return parser;
+            return settings;
 
         }
 

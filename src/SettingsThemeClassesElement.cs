@@ -825,38 +825,38 @@ namespace SyriVia.Patterns.PXOAV
 		/// </summary>
 		public SettingsThemeClassesElement Clone()
 		{
-			SettingsThemeClassesElement cloned_object = new SettingsThemeClassesElement();
+			SettingsThemeClassesElement clone = new SettingsThemeClassesElement();
 
-			cloned_object.TabAttribute = this.TabAttribute;
-			cloned_object.Label = this.Label;
-			cloned_object.TabLabel = this.TabLabel;
-			cloned_object.MemoAttribute = this.MemoAttribute;
-			cloned_object.TabMemoAttribute = this.TabMemoAttribute;
-			cloned_object.CheckBoxText = this.CheckBoxText;
-			cloned_object.CheckBox = this.CheckBox;
-			cloned_object.TabCheckBox = this.TabCheckBox;
-			cloned_object.ComboBox = this.ComboBox;
-			cloned_object.TabComboBox = this.TabComboBox;
-			cloned_object.RadioButton = this.RadioButton;
-			cloned_object.TabRadioButton = this.TabRadioButton;
-			cloned_object.DataBottomTable = this.DataBottomTable;
-			cloned_object.DataBottomCellLeft = this.DataBottomCellLeft;
-			cloned_object.DataBottomCellRight = this.DataBottomCellRight;
-			cloned_object.DataFormCellCategory = this.DataFormCellCategory;
-			cloned_object.DataCategoryText = this.DataCategoryText;
-			cloned_object.TabDataCategoryText = this.TabDataCategoryText;
-			cloned_object.DataFormCellLabel = this.DataFormCellLabel;
-			cloned_object.DataFormCellAttribute = this.DataFormCellAttribute;
-			cloned_object.PgmName = this.PgmName;
-			cloned_object.BigButtonLength = this.BigButtonLength;
-			cloned_object.Button = this.Button;
-			cloned_object.BigButton = this.BigButton;
-			cloned_object.ButtonsTable = this.ButtonsTable;
-			cloned_object.ButtonsCell = this.ButtonsCell;
-			cloned_object.ViewTable = this.ViewTable;
-			cloned_object.DataTableCellBottom = this.DataTableCellBottom;
+			clone.TabAttribute = this.TabAttribute;
+			clone.Label = this.Label;
+			clone.TabLabel = this.TabLabel;
+			clone.MemoAttribute = this.MemoAttribute;
+			clone.TabMemoAttribute = this.TabMemoAttribute;
+			clone.CheckBoxText = this.CheckBoxText;
+			clone.CheckBox = this.CheckBox;
+			clone.TabCheckBox = this.TabCheckBox;
+			clone.ComboBox = this.ComboBox;
+			clone.TabComboBox = this.TabComboBox;
+			clone.RadioButton = this.RadioButton;
+			clone.TabRadioButton = this.TabRadioButton;
+			clone.DataBottomTable = this.DataBottomTable;
+			clone.DataBottomCellLeft = this.DataBottomCellLeft;
+			clone.DataBottomCellRight = this.DataBottomCellRight;
+			clone.DataFormCellCategory = this.DataFormCellCategory;
+			clone.DataCategoryText = this.DataCategoryText;
+			clone.TabDataCategoryText = this.TabDataCategoryText;
+			clone.DataFormCellLabel = this.DataFormCellLabel;
+			clone.DataFormCellAttribute = this.DataFormCellAttribute;
+			clone.PgmName = this.PgmName;
+			clone.BigButtonLength = this.BigButtonLength;
+			clone.Button = this.Button;
+			clone.BigButton = this.BigButton;
+			clone.ButtonsTable = this.ButtonsTable;
+			clone.ButtonsCell = this.ButtonsCell;
+			clone.ViewTable = this.ViewTable;
+			clone.DataTableCellBottom = this.DataTableCellBottom;
 
-			return cloned_object;
+			return clone;
 		}
 
 
@@ -882,9 +882,9 @@ namespace SyriVia.Patterns.PXOAV
 			}
 			else
 			{
-				string child_type = path[0];
+				string childName = path[0];
 
-				throw new PatternInstanceException(string.Format("Child '{0}' not found in '{1}'.", child_type, this.GetType()));
+				throw new PatternInstanceException(string.Format("Child '{0}' not found in '{1}'.", childName, this.GetType()));
 			}
 		}
 

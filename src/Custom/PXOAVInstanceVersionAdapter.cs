@@ -53,17 +53,17 @@ namespace SyriVia.Patterns.PXOAV.Custom
 		{
 			// Expects an instance node in the document; without one the call fails on a null
 			// reference.
-			XmlNode CpyRoot = document.SelectSingleNode("//instance");
-			XmlAttribute theAt = CpyRoot.OwnerDocument.CreateAttribute("attributeReferenceAsSubtype");
-			theAt.Value = "False";
-			CpyRoot.Attributes.Append(theAt);
+			XmlNode instanceNode = document.SelectSingleNode("//instance");
+			XmlAttribute attribute = instanceNode.OwnerDocument.CreateAttribute("attributeReferenceAsSubtype");
+			attribute.Value = "False";
+			instanceNode.Attributes.Append(attribute);
 		}
 
 		private void AssignLevelIds(PatternInstance instance)
 		{
-			var xLevels = instance.PatternPart.SelectElements("instance/level");
-			for (int i = 0; i < xLevels.Count; i++)
-				xLevels[i].Attributes["id"] =
+			var levels = instance.PatternPart.SelectElements("instance/level");
+			for (int i = 0; i < levels.Count; i++)
+				levels[i].Attributes["id"] =
 					string.Format("{0}:{1}", instance.KBObject.Guid, i + 1);
 		}
 	}

@@ -39,11 +39,11 @@ namespace SyriVia.Patterns.PXOAV.CustomType
 			SpecificationAttribute attribute,
 			List<object> values)
 		{
-			Theme theTheme = this.GetDefaultTheme(element, attribute);
+			Theme theme = this.GetDefaultTheme(element, attribute);
 			string baseClass = this.GetBaseClass(element, attribute) ;
 			// Duplicates already in the list are skipped, then the whole list is sorted, including
 			// values added by the caller.
-			foreach (string item in ClassTypeConverter.GetThemeClasses(theTheme, baseClass))
+			foreach (string item in ClassTypeConverter.GetThemeClasses(theme, baseClass))
 				if (!values.Contains(item))
 					values.Add(item);
 
