@@ -1,4 +1,4 @@
-// Editor-side jobs, called as the host does while a user edits the settings or an instance: the
+// Editor-side helpers, called as the host does while a user edits the settings or an instance: the
 // ThemeClass custom type, the editor helper's icons and the version adapter.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Job 13: the template helpers under src/Helpers, on a real instance and knowledge base.
+// The template helpers under src/Helpers, on a real instance and knowledge base.
 using System;
 using System.Linq;
 using System.Xml;

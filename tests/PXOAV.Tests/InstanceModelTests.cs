@@ -1,4 +1,4 @@
-// Job 3: the instance model on the element tree — load, save, element paths, Clone and
+// The instance model on the element tree — load, save, element paths, Clone and
 // AddDefinitionClass.
 using System.Linq;
 using Artech.Architecture.Common.Objects;

@@ -1,4 +1,4 @@
-// Job 5: names from the settings — OAVConfiguration lookups, element names and ObjectNames through
+// Names from the settings — OAVConfiguration lookups, element names and ObjectNames through
 // the Prefixs templates and PXTools PanelName/FormatPanelName.
 using System.Linq;
 using Artech.Genexus.Common.Objects;

@@ -1,4 +1,4 @@
-// Job 4: the settings — per-model cache, load/save round trip, element paths, the XML form.
+// The settings — per-model cache, load/save round trip, element paths, the XML form.
 using System.Xml;
 using Artech.Genexus.Common.Objects;
 using Artech.Packages.Patterns;
